@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AutoInstantiate : MonoBehaviour {
+
+	public float time;
+	float times;
+	public GameObject Water;
+	public void Start () {
+		times = time;
+	}
+	public void Update () {
+		time -= Time.deltaTime;
+		
+		if (time < 0)
+		{
+			time += times;
+			Instantiate(Water,this.gameObject.transform.position,Quaternion.identity);
+			if(PlayerPrefs.GetInt("Music")==0)
+				audio.Play();
+		}
+	}
+}
