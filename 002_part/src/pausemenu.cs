@@ -14,13 +14,13 @@ public class pausemenu : MonoBehaviour{
 		btnMenu = Resources.Load("Menu")as Texture;
 		btnResume = Resources.Load("Resume") as Texture;
 		btnRestart = Resources.Load("Restart") as Texture;
-		SoundsPlayStatus = PlayerPrefs.GetInt("Fx",1);
+		SoundsPlayStatus = PlayerPrefs.GetInt("FX");
 	}
 	public void Start(){
 		Time.timeScale = 0;
 	}
 	public void playClickAudio(){
-		if(SoundsPlayStatus==1){
+		if(SoundsPlayStatus==0){
 			AudioSource.PlayClipAtPoint(clip,new Vector3(5,1,2));
 		}
 	}
@@ -32,11 +32,13 @@ public class pausemenu : MonoBehaviour{
 		GUI.BeginGroup(new Rect(0,0,Swidth,Sheight));
 
 		if(GUI.Button(new Rect(Swidth/2 + 125, Sheight/2-Back.height/20,250,100),"",guiSkin.GetStyle("Menu"))){
+			Time.timeScale = 1;
 			Application.LoadLevel(0);
 		}
 
 
 		if(GUI.Button(new Rect(Swidth/2 - 125, Sheight/2-Back.height/20,250,100),"",guiSkin.GetStyle("restart"))){
+			Time.timeScale = 1;
 			Application.LoadLevel(1);
 		}
 

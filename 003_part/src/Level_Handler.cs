@@ -48,9 +48,9 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 		} else if (x == 4) {
 			this.SelectMission4();
 		} else if (x == 5) {
-			this.SelectMission7();
+			this.SelectMission5();
 		} else if (x == 6) {
-			this.SelectMission7();
+			this.SelectMission6();
 		} else if (x == 7) {
 			this.SelectMission7();
 		} else if (x == 8) {
