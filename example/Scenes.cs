@@ -207,7 +207,7 @@ public static class Scenes
 			: standing[x % 5])).ToArray();
 	}
 
-	static Transform Soldier(string name)
+	public static Transform Soldier(string name)
 	{
 		if (soldiers.TryGetValue(name, out var made))
 			return made;

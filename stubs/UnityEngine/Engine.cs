@@ -57,6 +57,8 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			PlayerPrefs.DeleteAll();
 			Input.Clear();
+			Input.multiTouchEnabled = RenderSettings.fog = false;
+			RenderSettings.skybox = null;
 		}
 
 		/// <summary>Keeps an object out of the scene: it never runs and is never found, but can be instantiated.</summary>
