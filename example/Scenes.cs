@@ -153,7 +153,7 @@ public static class Scenes
 		Make("MissionSounds").Sound("ambience").With<MissionSounds>();
 		Make("MobileButtons").With<mobilebuttons>(b => b.forMobile = true);
 		var loop = Points("Patrol", 4, i => new Vector3(i == 1 || i == 2 ? 6 : 0, 0, i < 2 ? 100 : 106)).Select(p => p.transform).ToArray();
-		Make("BoatPatrol", -6, 0, 100).With<MoveBoats>(b =>
+		Make("BoatPatrol", 0, 0, 94).With<MoveBoats>(b =>
 		{
 			b.moveSpeed = 3;
 			b.target1 = loop[1];

@@ -12,18 +12,18 @@ using Object = UnityEngine.Object;
 public abstract class World
 {
 	static readonly Func<string, bool> unpaid = Billing.Pays;
+	// The game's static fields as they were before any test ran.
+	static readonly (FieldInfo, object)[] pristine = typeof(Main_Menu).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
 
 	protected World()
 	{
 		Engine.Reset();
 		Billing.Pays = unpaid;
 		UnityEngine.Random.seed = 7;
-		foreach (var type in typeof(Main_Menu).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
-		{
-			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var (field, value) in pristine)
+			field.SetValue(null, value);
 		Engine.Levels = Scenes.Levels;
 		Engine.Loader = Scenes.Build;
 	}
