@@ -40,7 +40,7 @@ public static class Host
 			Run(words[0], words.Skip(1).ToArray());
 	}
 
-	public static GameObject Named(string name) =>
+	static GameObject Named(string name) =>
 		Engine.Scene.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no active object named " + name);
 
 	static void Run(string command, string[] args)

@@ -67,7 +67,7 @@ public static class Scenes
 		return g;
 	}
 
-	static GameObject Sound(this GameObject g, string clip) => g.With<AudioSource>(s => s.clip = new AudioClip { name = clip });
+	static GameObject WithClip(this GameObject g, string clip) => g.With<AudioSource>(s => s.clip = new AudioClip { name = clip });
 
 	static void MainMenu()
 	{
@@ -150,7 +150,7 @@ public static class Scenes
 				typeof(Marine_Troop_gunStrairs).GetField("target" + i).SetValue(s, steps[i]);
 		});
 		Make("SkyBoxChange").With<SkyBoxChange>();
-		Make("MissionSounds").Sound("ambience").With<MissionSounds>();
+		Make("MissionSounds").WithClip("ambience").With<MissionSounds>();
 		Make("MobileButtons").With<mobilebuttons>(b => b.forMobile = true);
 		var loop = Points("Patrol", 4, i => new Vector3(i == 1 || i == 2 ? 6 : 0, 0, i < 2 ? 100 : 106)).Select(p => p.transform).ToArray();
 		Make("BoatPatrol", 0, 0, 94).With<MoveBoats>(b =>
@@ -173,8 +173,8 @@ public static class Scenes
 			c.target1 = Make("Heli_1", -60, 20, 70).transform;
 			c.target2 = Make("Heli_2", -60, 20, 80).transform;
 		});
-		var water = Prefab(Make("Water")).Sound("splash").With<AutoDestroy>(d => d.time = 1.5f);
-		Make("WaterSpawner", 0, 0, -60).Sound("waves").With<AutoInstantiate>(s =>
+		var water = Prefab(Make("Water")).WithClip("splash").With<AutoDestroy>(d => d.time = 1.5f);
+		Make("WaterSpawner", 0, 0, -60).WithClip("waves").With<AutoInstantiate>(s =>
 		{
 			s.time = 2;
 			s.Water = water;

@@ -30,28 +30,25 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public Vector2 position;
 	}
 
-	/// <summary>Fed by the host for one frame.</summary>
+	/// <summary>Keys and buttons fed by the host for one frame; no touches.</summary>
 	public static class Input
 	{
 		static HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		static HashSet<string> buttons = new HashSet<string>();
 		public static bool multiTouchEnabled;
-		public static Touch[] touches { get; private set; } = new Touch[0];
+		public static Touch[] touches => new Touch[0];
 
 		public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 		public static bool GetButtonDown(string buttonName) => buttons.Contains(buttonName);
 		public static void Press(KeyCode key) => keys.Add(key);
 		public static void Press(string buttonName) => buttons.Add(buttonName);
-		public static void Touch(params Touch[] current) => touches = current;
 
 		internal static void Clear()
 		{
 			keys.Clear();
 			buttons.Clear();
-			touches = new Touch[0];
 		}
 	}
 
