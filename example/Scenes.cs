@@ -120,21 +120,18 @@ public static class Scenes
 		soldiers.Clear();
 		Make("Level_Handler").With<Level_Handler>(h =>
 		{
-			h.Mission_01_ParaShute_Pos = Points("M1_Para", 6, i => new Vector3(-40 + 2 * i, 45, 20 + 2 * i));
-			h.Mission_02_ParaShute_Pos = Points("M2_Para", 4, i => new Vector3(-40 + 2 * i, 45, 20 + 2 * i));
-			h.Mission_03_ParaShute_Pos = Points("M3_Para", 4, i => new Vector3(-40 + 2 * i, 45, 20 + 2 * i));
-			h.Mission_04_ParaShute_Pos = Points("M4_Para", 4, i => new Vector3(-40 + 2 * i, 45, 20 + 2 * i));
-			h.Mission_01_Run_Pos = Points("M1_Run", 6, i => new Vector3(40, 0, -10 + 4 * i));
-			h.Mission_02_Run_Pos = Points("M2_Run", 6, i => new Vector3(40, 0, -10 + 4 * i));
-			h.Mission_03_Run_Pos = Points("M3_Run", 6, i => new Vector3(40, 0, -10 + 4 * i));
-			h.Mission_04_Run_Pos = Points("M4_Run", 2, i => new Vector3(40, 0, -10 + 4 * i));
 			int[] counts = { 12, 24, 22, 15, 10, 10, 12, 13 }, marines = { 11, 11, 13, 11, 10, 10, 10, 10 };
+			int[] paras = { 6, 4, 4, 4 }, runs = { 6, 6, 6, 2 };
 			for (int m = 1; m <= 8; m++)
 			{
-				var list = m;
+				if (m <= 4)
+				{
+					typeof(Level_Handler).GetField($"Mission_0{m}_ParaShute_Pos").SetValue(h, Points($"M{m}_Para", paras[m - 1], i => new Vector3(-40 + 2 * i, 45, 20 + 2 * i)));
+					typeof(Level_Handler).GetField($"Mission_0{m}_Run_Pos").SetValue(h, Points($"M{m}_Run", runs[m - 1], i => new Vector3(40, 0, -10 + 4 * i)));
+				}
 				typeof(Level_Handler).GetField($"Mission_0{m}_Positions").SetValue(h, Points($"M{m}_Position", counts[m - 1], i =>
 				{
-					var angle = (i * 360f / counts[list - 1] + list * 11) * MathF.PI / 180;
+					var angle = (i * 360f / counts[m - 1] + m * 11) * MathF.PI / 180;
 					return new Vector3(30 * MathF.Cos(angle), 0, 30 * MathF.Sin(angle));
 				}));
 				typeof(Level_Handler).GetField($"Prefab_Marine_M{m}").SetValue(h, Marines(m, marines[m - 1]));

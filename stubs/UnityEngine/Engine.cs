@@ -128,7 +128,7 @@ namespace UnityEngine
 				Wake(child.gameObject);
 		}
 
-		static void Call(MonoBehaviour b, string method, params object[] args) => Invoke(b, Find(b, method), args);
+		static void Call(MonoBehaviour b, string method) => Invoke(b, Find(b, method), null);
 
 		static MethodInfo Find(MonoBehaviour b, string method)
 		{

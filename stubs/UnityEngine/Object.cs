@@ -38,9 +38,10 @@ namespace UnityEngine
 			for (var type = component.GetType(); type != typeof(Object); type = type.BaseType)
 				foreach (var field in type.GetFields(Engine.Members | System.Reflection.BindingFlags.DeclaredOnly))
 				{
-					if (field.GetValue(component) is Object value && map.TryGetValue(value, out var mapped))
+					var value = field.GetValue(component);
+					if (value is Object single && map.TryGetValue(single, out var mapped))
 						field.SetValue(component, mapped);
-					else if (field.GetValue(component) is Object[] array)
+					else if (value is Object[] array)
 					{
 						var copy = (Object[])array.Clone();
 						for (int i = 0; i < copy.Length; i++)
