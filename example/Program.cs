@@ -85,15 +85,16 @@ public static class Host
 				break;
 			case "objects":
 				foreach (var g in Engine.Scene)
-					Console.WriteLine($"{g.name} [{g.tag}] {g.transform.position} " +
-						string.Join(" ", g.GetComponents<MonoBehaviour>().Where(b => b.enabled).Select(b => b.GetType().Name)));
+					Console.WriteLine($"{g.name} [{g.tag}] {g.transform.position} facing {g.transform.forward} " +
+						(g.animation?.playing is string clip ? "playing " + clip + " " : "") + string.Join(" ", g.GetComponents<MonoBehaviour>().Where(b => b.enabled).Select(b => b.GetType().Name)));
 				break;
 			case "pref":
 				Console.WriteLine(PlayerPrefs.GetInt(args[0]));
 				break;
 			case "status":
 				Console.WriteLine($"level {Application.loadedLevelName}, time scale {Time.timeScale}, health {FPSInputController.health}, " +
-					$"score {FPSInputController.score}, attack {FPSInputController.emeniesStartAttack}");
+					$"score {FPSInputController.score}, attack {FPSInputController.emeniesStartAttack}, " +
+					$"sky {(RenderSettings.skybox ? RenderSettings.skybox.name : "none")}, fog {RenderSettings.fog}, multi-touch {Input.multiTouchEnabled}");
 				break;
 			default:
 				Console.WriteLine("? commands: frames N, click X Y, key NAME, fire NAME, pause, send NAME METHOD [N], buy SKU, show, objects, pref KEY, status");

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -139,6 +140,8 @@ namespace UnityEngine
 		}
 
 		public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
+		/// <summary>The state playing, for a host; null when none is.</summary>
+		public string playing => states.FirstOrDefault(p => p.Value.enabled).Key;
 		internal override void Cloned() => states = new Dictionary<string, AnimationState>();
 	}
 
