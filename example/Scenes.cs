@@ -90,9 +90,9 @@ public static class Scenes
 			m.btnstyleExitRect = new Rect(850, 650, 150, 80);
 		});
 		Make("ads", tag: "ads").With<GoogleMobileAdsImplementation>().With<Calling_Banner>();
-		Make("MainCamera", 0, 2, 0, tag: "Player").With<cameraMovement>();
+		Make("MainCamera", 0, 2, 0, tag: "Player").With<cameraMovement>().With<Collider>();
 		Make("Ground", 0, 0, 30, tag: "Ground").With<Collider>(c => c.size = new Vector3(100, 1, 100));
-		var landing = Make("MenuMarine_Landing", 0, 0.5f, 30);
+		var landing = Make("MenuMarine_Landing", 0, 1, 30);
 		var marine = Make("MenuMarine", 0, 40, 30).With<Rigidbody>().With<Collider>().With<Animation>()
 			.With<MenuMarine_Parashute>(s => s.target1 = landing);
 		foreach (var part in new[] { "Body", "Gun", "Parachute" })
@@ -114,7 +114,7 @@ public static class Scenes
 
 	static void Game()
 	{
-		var player = Make("Player", 0, 1, 0, tag: "Player").With<FPSInputController>().With<Collider>();
+		var player = Make("Player", 0, 1, 0, tag: "Player").With<FPSInputController>().With<Collider>(c => c.size = new Vector3(1, 4, 1));
 		Make("PlayerPosition", 0, 0, 5, tag: "playerposition");
 		blood = Prefab(Make("Blood"));
 		soldiers.Clear();

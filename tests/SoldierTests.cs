@@ -6,6 +6,18 @@ public class SoldierTests : World
 {
 	static int Blood => Engine.Scene.Count(g => g.name == "Blood(Clone)");
 
+	/// <summary>Walls in the object the soldiers aim at, runs the frames and checks that no shot took health or spilled blood.</summary>
+	static void Covered(int frames, string aim = "Player")
+	{
+		var (health, blood) = (Health, Blood);
+		var wall = new GameObject("Cover").AddComponent<Collider>();
+		wall.transform.position = At(aim);
+		wall.size = new Vector3(3, 10, 3);
+		Frames(frames);
+		Assert.Equal(health, Health);
+		Assert.Equal(blood, Blood);
+	}
+
 	[Fact]
 	public void Job14_Runner()
 	{
@@ -19,6 +31,7 @@ public class SoldierTests : World
 		Assert.True(runner.animation.IsPlaying("MG_OneHand_shooting_staying"));
 		Assert.True(Health <= 98);
 		Assert.Equal(100 - Health, Blood);
+		Covered(400);
 	}
 
 	[Fact]
@@ -32,12 +45,13 @@ public class SoldierTests : World
 		Assert.Equal(100, Health);
 		Frames(300);
 		Assert.True(para.animation.IsPlaying("Fire_standing"));
-		Assert.Equal(100 - Health, Blood);
-		Assert.InRange(Health, 93, 97);
 		Frames(700);
 		Assert.Equal(landing, para.transform.position);
 		Assert.Null(para.GetComponent<Rigidbody>());
 		Assert.Equal(new[] { "Body", "Gun" }, Enumerable.Range(0, para.transform.childCount).Select(i => para.transform.GetChild(i).gameObject.name));
+		Assert.True(Health < 100);
+		Assert.Equal(100 - Health, Blood);
+		Covered(300);
 	}
 
 	[Fact]
@@ -51,6 +65,7 @@ public class SoldierTests : World
 		Frames(500);
 		Assert.Null(marine.GetComponent<Rigidbody>());
 		Assert.Equal(2, marine.transform.childCount);
+		Covered(300, "MainCamera");
 	}
 
 	[Fact]
@@ -65,6 +80,7 @@ public class SoldierTests : World
 		Assert.True(climber.transform.position.z >= -265.7f);
 		Assert.True(Health < 100);
 		Assert.Equal(100 - Health, Blood);
+		Covered(300);
 	}
 
 	[Fact]
@@ -78,8 +94,11 @@ public class SoldierTests : World
 		Assert.Equal(100, Health);
 		Alert();
 		Frames(129);
-		Assert.Equal(97, Health);
-		Assert.Equal(3, Blood);
+		Assert.Equal(100, Health);
+		Named("Player").transform.position = new Vector3(0, 1, 0);
+		Frames(60);
+		Assert.Equal(99, Health);
+		Assert.Equal(1, Blood);
 	}
 
 	[Fact]
@@ -94,6 +113,7 @@ public class SoldierTests : World
 		Frames(90);
 		Assert.Equal(health - 2, Health);
 		Assert.Equal(0, Blood);
+		Covered(300);
 	}
 
 	[Fact]
@@ -114,19 +134,21 @@ public class SoldierTests : World
 		var stop = walker.transform.position;
 		Frames(99);
 		Assert.True(Distance(stop, walker.transform.position) < 0.1f);
-		Assert.Equal(97, Health);
-		Assert.Equal(3, Blood);
+		// Three shots; the first leaves while it still faces its waypoint and misses.
+		Assert.Equal(98, Health);
+		Assert.Equal(2, Blood);
 	}
 
 	[Fact]
 	public void Job21_Rifleman()
 	{
 		Spawn("Marine_Troop_rifle", 10, 10);
-		Frames(50);
+		Frames(100);
 		Assert.Equal(100, Health);
 		Alert();
 		Frames(49);
 		Assert.Equal(92, Health);
 		Assert.Equal(2, Blood);
+		Covered(100);
 	}
 }

@@ -53,11 +53,11 @@ public class EnemyRunAndStop : MonoBehaviour {
 				Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
 				if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
+						Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
+						FPSInputController.health -= 1.0f;
 					}
 				}
-				Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 				Debug.DrawLine(hitPoints , hit.point ,Color.red);
-				FPSInputController.health -= 1.0f;
 				}
 				// next starts at 0.01, so the first stop rerolls the target at once, while later
 				// stops last about ten seconds because next is pushed current seconds ahead. On

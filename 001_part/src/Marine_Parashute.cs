@@ -1,8 +1,8 @@
 /*
  * Drives a parachuting enemy. Each frame it turns toward the object tagged Player and glides
  * straight toward target1. Within 35 units it plays Fire_standing and fires on a cooldown. Each
- * shot spawns the blood prefab and takes one point from FPSInputController.health. Touching Ground
- * or Water removes its Rigidbody.
+ * shot that hits the player spawns the blood prefab and takes one point from
+ * FPSInputController.health. Touching Ground or Water removes its Rigidbody.
  */
 using UnityEngine;
 
@@ -107,14 +107,12 @@ public class Marine_Parashute : MonoBehaviour {
             {
                 if (hit.transform.tag == "Player")
                 {
+                    Instantiate(blood,new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
+                    FPSInputController.health--;
                 }
             }
 
-            Instantiate(blood,new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
-
             Debug.DrawLine(fwd, hit.point, Color.red);
-
-            FPSInputController.health--;
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Keeps a standing machine gunner turned toward the player on the horizontal plane. Once the
  * shared attack flag is set, it plays its shooting clip and fires every 1.2 seconds, taking one
- * health point per shot.
+ * health point for each shot whose ray strikes the player.
  */
 using UnityEngine;
 
@@ -43,18 +43,17 @@ public class Marine_Troop_gun : MonoBehaviour {
 	void EnemiesBehaviour(){
 		
 		// The first shot comes as soon as attacking starts, since nextFire begins at 0.01, and
-		// health drops on every shot whatever the ray struck.
+		// health drops only when the ray strikes the player.
 		if(Time.time > nextFire){
 			nextFire = Time.time + currentFire;
 			Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
 			if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
 				if(hit.transform.tag == "Player"){
-									
+					Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
+					FPSInputController.health -= 1.0f;
 				}
 			}
-			Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 			Debug.DrawLine(hitPoints , hit.point ,Color.red);
-			FPSInputController.health -= 1.0f;
 		}
 	}
 	

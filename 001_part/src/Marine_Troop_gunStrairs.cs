@@ -3,7 +3,7 @@
  * target11, and once it is within a unit of the last one turns it toward playerTarget and shoots.
  * The number field holds the index of the current leg, and each leg rotates toward its waypoint,
  * steps along the new facing and advances the index on arrival. Shots go through EnemiesBehaviour,
- * which limits them to one every 0.9 seconds and costs the player one health point each.
+ * which limits them to one every 0.9 seconds and costs the player one health point for each hit.
  */
 using UnityEngine;
 
@@ -289,15 +289,15 @@ public class Marine_Troop_gunStrairs : MonoBehaviour {
 		if(IsFiring == false){
 		if(Time.time > nextFire){
 				nextFire = Time.time + currentFire;
-				// The ray leaves from the soldier's pivot along its facing, and health drops on
-				// every shot whatever it struck; this soldier spawns no blood effect.
+				// The ray leaves from the soldier's pivot along its facing, and health drops only
+				// when it strikes the player; this soldier spawns no blood effect.
 				Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,transform.position.y, gameObject.transform.position.z);
 				if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
+						FPSInputController.health -= 1.0f;
 					}
 				}
 				Debug.DrawLine(hitPoints , hit.point ,Color.red);
-				FPSInputController.health -= 1.0f;
 			}
 		}
 	}

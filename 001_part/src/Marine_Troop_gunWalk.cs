@@ -98,11 +98,11 @@ public class Marine_Troop_gunWalk : MonoBehaviour {
 				Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,gameObject.transform.position.y , gameObject.transform.position.z);
 				if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
+						Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
+						FPSInputController.health -= 1.0f;
 					}
 				}
-				Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 				Debug.DrawLine(hitPoints , hit.point ,Color.red);
-				FPSInputController.health -= 1.0f;
 			}
 		}
 	}

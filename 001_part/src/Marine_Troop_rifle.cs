@@ -1,6 +1,6 @@
 /*
  * Turns a rifleman toward the player, pitch included. Once the shared attack flag is set, it plays
- * its firing clip and shoots every 0.9 seconds for four health points per shot.
+ * its firing clip and shoots every 0.9 seconds for four health points per hit.
  */
 using UnityEngine;
 
@@ -42,17 +42,16 @@ public class Marine_Troop_rifle : MonoBehaviour {
 		
 		if(Time.time > nextFire){
 			// A shot at time 20.0 sets nextFire to 20.9, so the next one comes on the first frame
-			// after that, about 4.4 health points per second in all.
+			// after that, about 4.4 health points per second while every shot hits.
 			nextFire = Time.time + currentFire;
 			Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
 			if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
 				if(hit.transform.tag == "Player"){
-									
+					Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
+					FPSInputController.health -= 4.0f;
 				}
 			}
-			Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 			Debug.DrawLine(hitPoints , hit.point ,Color.red);
-			FPSInputController.health -= 4.0f;
 		}
 	}
 }

@@ -1,9 +1,9 @@
 /*
  * Steers a descending enemy that keeps turning toward the Player-tagged object while moving
  * straight to target1. Once within 35 units it plays Fire_standing and fires every 1.2 seconds.
- * Each shot draws a debug line and lowers FPSInputController.health by one, and no blood prefab is
- * spawned. Hitting a Ground or Water collider deletes its Rigidbody, so physics no longer moves
- * it.
+ * Each shot draws a debug line and, when it hits the player, lowers FPSInputController.health by
+ * one; no blood prefab is spawned. Hitting a Ground or Water collider deletes its Rigidbody, so
+ * physics no longer moves it.
  */
 using UnityEngine;
 
@@ -105,12 +105,11 @@ public class MenuMarine_Parashute : MonoBehaviour {
             {
                 if (hit.transform.tag == "Player")
                 {
+                    FPSInputController.health--;
                 }
             }
             
             Debug.DrawLine(fwd, hit.point, Color.red);
-            
-            FPSInputController.health--;
         }
     }
 }
