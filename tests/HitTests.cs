@@ -10,8 +10,9 @@ public class HitTests : World
 		Host.Run("fire Marine_Troop_gun(Clone)");
 		Assert.False(gunner.GetComponent<Marine_Troop_gun>().enabled);
 		Assert.True(gunner.animation.IsPlaying("MG_Die_on_belt"));
+		Host.Run("fire Marine_Troop_gun(Clone)");
 		Assert.Equal(1, Logged("play enemyDeathSound on Marine_Troop_gun(Clone)"));
-		Assert.Equal(1, Logged("play HitSound at"));
+		Assert.Equal(2, Logged("play HitSound at"));
 		Frames(140);
 		Assert.NotNull(Named("Marine_Troop_gun(Clone)"));
 		Frames(20);

@@ -259,8 +259,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_gun")
+if(hit.collider.gameObject.name=="Marine_Troop_gun" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
@@ -268,8 +269,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_rifle")
+if(hit.collider.gameObject.name=="Marine_Troop_rifle" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_rifle>().enabled=false;
 hit.collider.gameObject.animation["Daying_on_back"].speed=0.5f;
@@ -278,32 +280,36 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M2(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M2(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_1(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_1(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_2(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_2(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_gun(Clone)")
+if(hit.collider.gameObject.name=="Marine_Troop_gun(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
@@ -311,48 +317,54 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_3(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_3(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_4(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_4(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M4_1(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M4_1(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M4_2(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M4_2(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M4_3(Clone)")
+if(hit.collider.gameObject.name=="Marine_gunWalk_M4_3(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_gun_look(Clone)")
+if(hit.collider.gameObject.name=="Marine_Troop_gun_look(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
@@ -360,8 +372,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_rifle(Clone)")
+if(hit.collider.gameObject.name=="Marine_Troop_rifle(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_rifle>().enabled=false;
 hit.collider.gameObject.animation["Daying_on_back"].speed=0.5f;
@@ -370,8 +383,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_Climb(Clone)")
+if(hit.collider.gameObject.name=="Marine_Troop_Climb(Clone)" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_Climb>().enabled=false;
 hit.collider.gameObject.animation["Daying_on_back"].speed=0.5f;
@@ -380,8 +394,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_Run")
+if(hit.collider.gameObject.name=="Marine_Troop_Run" && !isDestory )
 {
+isDestory=true;
 deathSound();
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
