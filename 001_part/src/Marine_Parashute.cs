@@ -70,7 +70,7 @@ public class Marine_Parashute : MonoBehaviour {
                     GameObject gameObject = this.transform.GetChild(childs - 1).gameObject;
 
                     if (gameObject != null)
-                        Destroy(this.transform.GetChild(2).gameObject, 0.5F);
+                        Destroy(gameObject, 0.5F);
                 }
             }
         }
@@ -88,7 +88,7 @@ public class Marine_Parashute : MonoBehaviour {
                 GameObject gameObject = this.transform.GetChild(childs - 1).gameObject;
 
                 if (gameObject != null)
-                    Destroy(this.transform.GetChild(2).gameObject, 0.5F);
+                    Destroy(gameObject, 0.5F);
             }
         }
     }

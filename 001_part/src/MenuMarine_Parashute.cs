@@ -68,7 +68,7 @@ public class MenuMarine_Parashute : MonoBehaviour {
                     GameObject gameObject = this.transform.GetChild(childs - 1).gameObject;
                     
                     if (gameObject != null)
-                        Destroy(this.transform.GetChild(2).gameObject, 0.5F);
+                        Destroy(gameObject, 0.5F);
                 }
             }
         }
@@ -86,7 +86,7 @@ public class MenuMarine_Parashute : MonoBehaviour {
                 GameObject gameObject = this.transform.GetChild(childs - 1).gameObject;
                 
                 if (gameObject != null)
-                    Destroy(this.transform.GetChild(2).gameObject, 0.5F);
+                    Destroy(gameObject, 0.5F);
             }
         }
     }
