@@ -29,7 +29,7 @@ public class SceneryTests : World
 		Frames(60);
 		Assert.True(Logged("disTance Down Ward :") > 0);
 		Frames(60);
-		Assert.True(boat.transform.position.z > 102);
+		Assert.InRange(boat.transform.position.z, 101, 102);
 		Assert.Equal(Quaternion.identity, boat.transform.rotation);
 	}
 
@@ -78,7 +78,7 @@ public class SceneryTests : World
 		Assert.Equal(1, Logged("play waves on WaterSpawner"));
 		Frames(80);
 		Assert.Null(Named("Water(Clone)"));
-		Assert.Equal(1, Logged("play splash on Water(Clone)"));
+		Assert.Equal(1, Logged("play splash at (0.0, 0.0, -60.0)"));
 	}
 
 	[Fact]
@@ -88,6 +88,6 @@ public class SceneryTests : World
 		EmptyLevel();
 		Frames(177);
 		Assert.Null(Named("Water(Clone)"));
-		Assert.Equal(0, Logged("on Water"));
+		Assert.Equal(0, Logged("splash"));
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Slides the boat along its own forward axis without ever turning, switching target once within
+ * Slides the boat toward its current target without ever turning, switching target once within
  * 0.1 units and logging the distance every frame.
  */
 using UnityEngine;
@@ -22,7 +22,7 @@ public class FloatingBoat : MonoBehaviour {
 			if(distanceUp > 0.1f){
         			// At 1 unit per second and 60 fps a step is about 0.017, small enough to land
         			// inside the 0.1 radius.
-        			transform.position += transform.forward * moveSpeed * Time.deltaTime;
+        			transform.position += (target1.position - transform.position).normalized * moveSpeed * Time.deltaTime;
       			}if(distanceUp < 0.1f){
 				number = 1;
 			}print("disTance Up:" + distanceUp);
@@ -32,7 +32,7 @@ public class FloatingBoat : MonoBehaviour {
 		if(number == 1){
 			float distanceDown = (target2 .position - transform.position).magnitude;
 			if(distanceDown > 0.1f){
-        			transform.position += transform.forward * moveSpeed * Time.deltaTime;
+        			transform.position += (target2.position - transform.position).normalized * moveSpeed * Time.deltaTime;
       			}if(distanceDown < 0.1f){
 				number = 0;
 			}print("disTance Down Ward :" + distanceDown);

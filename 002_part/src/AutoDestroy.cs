@@ -11,7 +11,7 @@ public class AutoDestroy : MonoBehaviour {
 		if (time < 0)
 		{
 			if(PlayerPrefs.GetInt("Music")==0)
-				audio.Play();
+				AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 			Destroy(this.gameObject);
 		}
 	}
