@@ -41,7 +41,7 @@ public class MoveBoats : MonoBehaviour {
                 // toward a higher or lower waypoint. Arrival is still measured by full 3D
                 // distance.
                 direction.y = 0;
-                transform.LookAt(target1);
+                transform.LookAt(transform.position + direction);
                 transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
                 transform.position += transform.forward * moveSpeed * Time.deltaTime;
             }

@@ -23,9 +23,9 @@ public class MoveSingleBoat : MonoBehaviour {
 		if(distance > 60f){		
 			var targetDirection = target.transform.position - transform.position;
 			targetDirection.y = 0;
-			// LookAt points straight at the target, pitch included, and the Slerp then pulls the
-			// rotation part way toward the flattened heading.
-			transform.LookAt(target.transform);
+			// LookAt turns the boat level toward the target, so the Slerp below starts on the
+			// flattened heading and the boat neither pitches nor rises or sinks.
+			transform.LookAt(transform.position + targetDirection);
 			transform.rotation = Quaternion.Slerp (
           	transform.rotation,
           	Quaternion.LookRotation (targetDirection),
