@@ -204,7 +204,7 @@ namespace UnityEngine
 		public Vector3 forward => rotation * Vector3.forward;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
+		public void LookAt(Transform target) => LookAt(target.position);
 		public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
 		public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);
 		public void Rotate(Vector3 eulerAngles) => rotation = rotation * Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z);
