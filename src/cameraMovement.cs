@@ -10,15 +10,15 @@ public class cameraMovement : MonoBehaviour
 
 	public virtual void Start()
 	{
-		base.transform.Rotate(new Vector3((float)0, (float)0, (float)0));
+		base.transform.Rotate(Vector3.zero);
 	}
 
 	public virtual void Update()
 	{
 		if (rotatePosition <= 360)
 		{
-			rotatePosition = (int)((float)rotatePosition + (float)speed * Time.deltaTime);
-			base.transform.Rotate(new Vector3((float)0, (float)rotatePosition, (float)0));
+			rotatePosition = (int)(rotatePosition + speed * Time.deltaTime);
+			base.transform.Rotate(new Vector3(0, rotatePosition, 0));
 			return;
 		}
 		rotatePosition = 0;

@@ -25,6 +25,6 @@ public class mobilebuttons : MonoBehaviour
 
 	public virtual void Main()
 	{
-		GUI.Box(new Rect((float)10, (float)10, (float)100, (float)90), "Loader Menu");
+		GUI.Box(new Rect(10, 10, 100, 90), "Loader Menu");
 	}
 }
