@@ -51,7 +51,7 @@ public class pausemenu : MonoBehaviour{
 		GUI.EndGroup();
 	}
 	public static void AutoResize (int screenWidth, int screenHeight){
-		Vector2 resizeRatio = new Vector2(Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth), Screen.height/ UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight));
+		Vector2 resizeRatio = new Vector2(Screen.width / (float)screenWidth, Screen.height/ (float)screenHeight);
 		
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero ,Quaternion.identity,new Vector3(resizeRatio.x,resizeRatio.y,1 ));
 	}
