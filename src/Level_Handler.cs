@@ -428,22 +428,18 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 				UnityEngine.Debug.Log("Num" + x);
 				UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_ParaShute_Pos[UnityEngine.Random.Range(3, 6)].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 2 || x == 5 || x == 6) {
-    {
-					UnityEngine.Debug.Log("VALUE :" + x);
-					if (x == 5) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
-					}
-					if (x == 6) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Run_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
-					}
-					if (x == 2) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Run_Pos[UnityEngine.Random.Range(4, 6)].transform.position, UnityEngine.Quaternion.identity);
-					}
+				UnityEngine.Debug.Log("VALUE :" + x);
+				if (x == 5) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
+				}
+				if (x == 6) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Run_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
+				}
+				if (x == 2) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Run_Pos[UnityEngine.Random.Range(4, 6)].transform.position, UnityEngine.Quaternion.identity);
 				}
 			} else {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M1[x], this.Mission_01_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
 			}
 		}
 	}
@@ -454,26 +450,22 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 			if (x == 0) {
 				UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_ParaShute_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 2 || x == 5 || x == 6) {
-    {
-					if (x == 5) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
-					}
-					if (x == 6) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Run_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
-					}
-					if (x == 2) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Run_Pos[UnityEngine.Random.Range(4, 6)].transform.position, UnityEngine.Quaternion.identity);
-					}
+				if (x == 5) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
+				}
+				if (x == 6) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Run_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
+				}
+				if (x == 2) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Run_Pos[UnityEngine.Random.Range(4, 6)].transform.position, UnityEngine.Quaternion.identity);
 				}
 			} else {
-    {
-					if (x == 4) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_ParaShute_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
-					} else if (x == 3) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Positions[UnityEngine.Random.Range(21, 24)].transform.position, UnityEngine.Quaternion.identity);
-					} else {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
-					}
+				if (x == 4) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_ParaShute_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
+				} else if (x == 3) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Positions[UnityEngine.Random.Range(21, 24)].transform.position, UnityEngine.Quaternion.identity);
+				} else {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M2[x], this.Mission_02_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
 				}
 			}
 		}
@@ -496,21 +488,17 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 			} else if (x == 12) {
 				UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Positions[21].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 2 || x == 5 || x == 7) {
-    {
-					if (x == 5) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
-					}
-					if (x == 7) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Run_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
-					}
-					if (x == 2) {
-						UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Run_Pos[UnityEngine.Random.Range(4, 6)].transform.position, UnityEngine.Quaternion.identity);
-					}
+				if (x == 5) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
+				}
+				if (x == 7) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Run_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
+				}
+				if (x == 2) {
+					UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Run_Pos[UnityEngine.Random.Range(4, 6)].transform.position, UnityEngine.Quaternion.identity);
 				}
 			} else {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M3[x], this.Mission_03_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
 			}
 		}
 	}
@@ -522,33 +510,19 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 			if (x == 0) {
 				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[12].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 2) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Run_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 3) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[3], this.Mission_04_Positions[0].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[3], this.Mission_04_Positions[0].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 6) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[13].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[13].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 9) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[14].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[14].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 1) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_ParaShute_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_ParaShute_Pos[UnityEngine.Random.Range(0, 2)].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 4) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_ParaShute_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_ParaShute_Pos[UnityEngine.Random.Range(2, 4)].transform.position, UnityEngine.Quaternion.identity);
 			} else {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M4[x], this.Mission_04_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
 			}
 		}
 	}
@@ -575,14 +549,10 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 			if (x == 0) {
 				UnityEngine.Object.Instantiate(this.Prefab_Marine_M7[x], this.Mission_07_Positions[10].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 3) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M7[x], this.Mission_07_Positions[11].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M7[x], this.Mission_07_Positions[11].transform.position, UnityEngine.Quaternion.identity);
 			} else {
-    {
-					UnityEngine.Debug.Log("Nomi ");
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M7[x], this.Mission_07_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Debug.Log("Nomi ");
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M7[x], this.Mission_07_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
 			}
 		}
 	}
@@ -594,18 +564,12 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 			if (x == 0) {
 				UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[12].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 3) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[11].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[11].transform.position, UnityEngine.Quaternion.identity);
 			} else if (x == 6) {
-    {
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[10].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[10].transform.position, UnityEngine.Quaternion.identity);
 			} else {
-    {
-					UnityEngine.Debug.Log("Nomi ");
-					UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
-				}
+				UnityEngine.Debug.Log("Nomi ");
+				UnityEngine.Object.Instantiate(this.Prefab_Marine_M8[x], this.Mission_08_Positions[this.randomNumbers[x]].transform.position, UnityEngine.Quaternion.identity);
 			}
 		}
 	}
