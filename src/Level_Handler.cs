@@ -575,20 +575,18 @@ public class Level_Handler : UnityEngine.MonoBehaviour {
 	}
 
 	public virtual void DecimalRandomGenerate(int genPos) {
-		bool ak = true;
 		int x = 0;
 		this.randomNumbers = new int[genPos];
 		while (x < this.randomNumbers.Length) {
-			bool y = false;
-			int z = UnityEngine.Random.Range(0, genPos);
-			this.randomNumbers[x] = z;
-			for (int aj = 0; aj < x; aj++) {
-				if (this.randomNumbers[aj] == this.randomNumbers[x]) {
-					y = true;
+			bool taken = false;
+			this.randomNumbers[x] = UnityEngine.Random.Range(0, genPos);
+			for (int earlier = 0; earlier < x; earlier++) {
+				if (this.randomNumbers[earlier] == this.randomNumbers[x]) {
+					taken = true;
 					break;
 				}
 			}
-			if (y == ak) {
+			if (taken) {
 				x--;
 			}
 			x++;
