@@ -93,7 +93,7 @@ public static class Host
 				break;
 			case "status":
 				Console.WriteLine($"level {Application.loadedLevelName}, time scale {Time.timeScale}, health {FPSInputController.health}, " +
-					$"score {FPSInputController.score}, attack {FPSInputController.emeniesStartAttack}, " +
+					$"score {FPSInputController.score}, attack {FPSInputController.enemiesStartAttack}, " +
 					$"sky {(RenderSettings.skybox ? RenderSettings.skybox.name : "none")}, fog {RenderSettings.fog}, multi-touch {Input.multiTouchEnabled}");
 				break;
 			default:

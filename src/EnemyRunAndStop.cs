@@ -33,7 +33,7 @@ public class EnemyRunAndStop : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {	
-		if(!FPSInputController.emeniesStartAttack){
+		if(!FPSInputController.enemiesStartAttack){
 		Vector3 direction = hitTarget.transform.position - transform.position;
 		transform.rotation = Quaternion.Slerp(transform.rotation , Quaternion.LookRotation(direction) , rotation * Time.deltaTime);
 		}

@@ -7,11 +7,11 @@ using UnityEngine;
 public class FPSInputController : MonoBehaviour {
 	public static float health = 100;
 	public static int score;
-	public static bool emeniesStartAttack;
+	public static bool enemiesStartAttack;
 
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetButtonDown("Fire1"))
-			emeniesStartAttack = true;
+			enemiesStartAttack = true;
 	}
 }

@@ -34,7 +34,7 @@ public class Marine_Troop_gun : MonoBehaviour {
 		
 		
 		
-		if(FPSInputController.emeniesStartAttack == true){
+		if(FPSInputController.enemiesStartAttack == true){
 			EnemiesBehaviour();
 			gameObject.animation.Play("MG_TwoHhands_shooting_staying");
 		}

@@ -25,7 +25,7 @@ public class Marine_Troop_gunWalk : MonoBehaviour {
 	
 		// Resets the shared static flag on start, so attacks stay off until something else raises
 		// it.
-		FPSInputController.emeniesStartAttack = false;
+		FPSInputController.enemiesStartAttack = false;
 		number = 1;
 		playerTarget = GameObject.FindGameObjectWithTag("Player");
 	}
@@ -75,7 +75,7 @@ public class Marine_Troop_gunWalk : MonoBehaviour {
 		// This check runs after the patrol step, so on the first attack frame the soldier may
 		// still take one walking step and turn toward the waypoint before turning toward the
 		// player.
-		if(FPSInputController.emeniesStartAttack == true){
+		if(FPSInputController.enemiesStartAttack == true){
 				
 				 var targetDirection = playerTarget.transform.position - transform.position;
         		transform.rotation = Quaternion.Slerp (

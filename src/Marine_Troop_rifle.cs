@@ -32,7 +32,7 @@ public class Marine_Troop_rifle : MonoBehaviour {
 		
 		
 		
-		if(FPSInputController.emeniesStartAttack == true){
+		if(FPSInputController.enemiesStartAttack == true){
 			EnemiesBehaviour();
 			animation.Play("Fire_standing");
 		}

@@ -125,8 +125,8 @@ public class LevelTests : World
 	public void Job13_FirstShotAlertsTheEnemies()
 	{
 		Play(1, 1);
-		Assert.False(FPSInputController.emeniesStartAttack);
+		Assert.False(FPSInputController.enemiesStartAttack);
 		Host.Run("fire Marine_Troop_gun(Clone)");
-		Assert.True(FPSInputController.emeniesStartAttack);
+		Assert.True(FPSInputController.enemiesStartAttack);
 	}
 }

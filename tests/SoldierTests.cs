@@ -119,9 +119,9 @@ public class SoldierTests : World
 	[Fact]
 	public void Job20_Patroller()
 	{
-		FPSInputController.emeniesStartAttack = true;
+		FPSInputController.enemiesStartAttack = true;
 		var walker = Spawn("Marine_gunWalk_M2", -10, -15);
-		Assert.False(FPSInputController.emeniesStartAttack);
+		Assert.False(FPSInputController.enemiesStartAttack);
 		float Closest(string waypoint) => Enumerable.Range(0, 400).Min(_ =>
 		{
 			Engine.Frame();
