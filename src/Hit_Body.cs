@@ -5,13 +5,13 @@ public class Hit_Body : AS_BulletHiter
 {
 
 public AudioClip enemyDeathSound;
-private bool isDestory;
+private bool isDestroyed;
 
 public override void OnHit(RaycastHit hit, AS_Bullet bullet)
 {
-if(hit.collider.gameObject.name=="Marine_Troo_RunM1_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM1_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -22,9 +22,9 @@ StartCoroutine("Kill",hit.collider.gameObject);
 
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM1_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM1_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -34,9 +34,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM1_3(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM1_3(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -46,9 +46,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM2_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM2_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -58,9 +58,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM2_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM2_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -70,9 +70,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM2_3(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM2_3(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -82,9 +82,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM3_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM3_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -94,9 +94,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM3_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM3_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -106,9 +106,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM3_3(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM3_3(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -117,21 +117,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 
 StartCoroutine("Kill",hit.collider.gameObject);
 }
-if(hit.collider.gameObject.name=="Marine_Troo_RunM4_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM4_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
-deathSound();
-hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
-hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
-hit.collider.gameObject.animation["MG_Die_on_belt"].speed=1f;
-hit.collider.gameObject.animation.Play("MG_Die_on_belt");
-
-StartCoroutine("Kill",hit.collider.gameObject);
-}
-
-if(hit.collider.gameObject.name=="Marine_Troo_RunM4_2(Clone)" && !isDestory )
-{
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -141,9 +129,21 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troo_RunM4_3(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troo_RunM4_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
+deathSound();
+hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
+hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
+hit.collider.gameObject.animation["MG_Die_on_belt"].speed=1f;
+hit.collider.gameObject.animation.Play("MG_Die_on_belt");
+
+StartCoroutine("Kill",hit.collider.gameObject);
+}
+
+if(hit.collider.gameObject.name=="Marine_Troo_RunM4_3(Clone)" && !isDestroyed )
+{
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
@@ -155,9 +155,9 @@ StartCoroutine("Kill",hit.collider.gameObject);
 
 
 
-if(hit.collider.gameObject.name=="Marine_ParaM1_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM1_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -168,9 +168,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM1_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM1_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -181,9 +181,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM2_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM2_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -194,9 +194,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM2_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM2_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -207,9 +207,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM3_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM3_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -220,9 +220,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM3_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM3_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -233,9 +233,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM4_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM4_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -246,9 +246,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_ParaM4_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_ParaM4_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Parashute>().enabled=false;
 hit.collider.gameObject.AddComponent<Rigidbody>();
@@ -259,9 +259,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_gun" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_gun" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
@@ -269,9 +269,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_rifle" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_rifle" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_rifle>().enabled=false;
 hit.collider.gameObject.animation["Daying_on_back"].speed=0.5f;
@@ -280,36 +280,36 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_gun(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_gun(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
@@ -317,54 +317,54 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_3(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_3(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M3_4(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M3_4(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M4_1(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M4_1(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M4_2(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M4_2(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_gunWalk_M4_3(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_gunWalk_M4_3(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_gun_look(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_gun_look(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 hit.collider.gameObject.animation.Play("MG_Die_on_belt");
@@ -372,9 +372,9 @@ hit.collider.gameObject.animation.Play("MG_Die_on_belt");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_rifle(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_rifle(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_rifle>().enabled=false;
 hit.collider.gameObject.animation["Daying_on_back"].speed=0.5f;
@@ -383,9 +383,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_Climb(Clone)" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_Climb(Clone)" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<Marine_Troop_Climb>().enabled=false;
 hit.collider.gameObject.animation["Daying_on_back"].speed=0.5f;
@@ -394,9 +394,9 @@ hit.collider.gameObject.animation.Play("Daying_on_back");
 StartCoroutine("Kill",hit.collider.gameObject);
 }
 
-if(hit.collider.gameObject.name=="Marine_Troop_Run" && !isDestory )
+if(hit.collider.gameObject.name=="Marine_Troop_Run" && !isDestroyed )
 {
-isDestory=true;
+isDestroyed=true;
 deathSound();
 hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
 hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;
