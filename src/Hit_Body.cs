@@ -416,11 +416,11 @@ if(PlayerPrefs.GetInt("Music")==0)
 audio.PlayOneShot(enemyDeathSound);
 }
 
-IEnumerator Kill(GameObject name)
+IEnumerator Kill(GameObject enemy)
 {
 yield return new WaitForSeconds(3);
 FPSInputController.score=FPSInputController.score+1;
-Destroy(name);
+Destroy(enemy);
 }
 
 }
