@@ -10,14 +10,14 @@ public class MissionSelection : MonoBehaviour {
   public GUIStyle textstyle, lockedTexture;
   public Texture bgLockedLabel;
   public GUIStyle lockedLabel, backButton, next, previous, playLevel;
-  private int missionLable;
+  private int missionLabel;
   public bool isLableShown;
   public AudioClip buttonSound;
   void Awake() {
     Destroy(GameObject.FindGameObjectWithTag("Sound"));
   }
   void Start() {
-    missionLable = Main_Menu.missionAlter;
+    missionLabel = Main_Menu.missionAlter;
   }
   void Update() {
   }
@@ -56,21 +56,21 @@ public class MissionSelection : MonoBehaviour {
       }
     PlayerPrefs.SetInt("Mission", Main_Menu.missionAlter);
     // select level texture
-    if (missionLable == 1)
+    if (missionLabel == 1)
       GUI.Label(new Rect(70, originalHeight/2 + 105, 800, 100), "Dangerous jungle, Enemy has occupied your \nforest valley base and guarding it closely.", textstyle);
-    else if (missionLable == 2)
+    else if (missionLabel == 2)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "It's water now, Enemy attacking in boats.\nCan you defend it alone?", textstyle);
-    else if (missionLable == 3)
+    else if (missionLabel == 3)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "Mountainous area base of enemy, beware enemy has\n dangerous guns and you are lone shooter.", textstyle);
-    else if (missionLable == 4)
+    else if (missionLabel == 4)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "Water war continues. Enemy boats are spotted in lake,\nhitting them is more difficult.", textstyle);
-    else if (missionLable == 5)
+    else if (missionLabel == 5)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "Jungle enemy camp, danger is more, storm is coming,\nrain already started.", textstyle);
-    else if (missionLable == 6)
+    else if (missionLabel == 6)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "Clouds are every where, Enemy has encircled you in \nlake shoot them all to get out of this hell.", textstyle);
-    else if (missionLable == 7)
+    else if (missionLabel == 7)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "Enemy has occupied you in desert fortress,\nshoot the guards to free it.", textstyle);
-    else if (missionLable == 8)
+    else if (missionLabel == 8)
       GUI.Label(new Rect(70, originalHeight / 2 + 105, 800, 100), "Enemy has encircled you in lake in heavy storm,\nshoot them all to get out of this hell.", textstyle);
     LockedAndUnlockedMissions();
 
