@@ -67,10 +67,10 @@ public class Marine_Parashute : MonoBehaviour {
                 int childs = transform.childCount;
                 for (int i = childs - 1; i > 0; i--)
                 {
-                    GameObject gameObject = this.transform.GetChild(childs - 1).gameObject;
+                    GameObject child = this.transform.GetChild(childs - 1).gameObject;
 
-                    if (gameObject != null)
-                        Destroy(gameObject, 0.5F);
+                    if (child != null)
+                        Destroy(child, 0.5F);
                 }
             }
         }
@@ -85,10 +85,10 @@ public class Marine_Parashute : MonoBehaviour {
             int childs = transform.childCount;
             for (int i = childs - 1; i > 0; i--)
             {
-                GameObject gameObject = this.transform.GetChild(childs - 1).gameObject;
+                GameObject child = this.transform.GetChild(childs - 1).gameObject;
 
-                if (gameObject != null)
-                    Destroy(gameObject, 0.5F);
+                if (child != null)
+                    Destroy(child, 0.5F);
             }
         }
     }
