@@ -50,14 +50,14 @@ public class EnemyRunAndStop : MonoBehaviour {
 			transform.rotation = Quaternion.Slerp(transform.rotation , Quaternion.LookRotation(direction) , rotation * Time.deltaTime);
 			if(Time.time > nextFire){
 				nextFire = Time.time + currentFire;
-				Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
-				if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
+				Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
+				if(Physics.Raycast(shotOrigin , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
 						Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 						FPSInputController.health -= 1.0f;
 					}
 				}
-				Debug.DrawLine(hitPoints , hit.point ,Color.red);
+				Debug.DrawLine(shotOrigin , hit.point ,Color.red);
 				}
 				// next starts at 0.01, so the first stop rerolls the target at once, while later
 				// stops last about ten seconds because next is pushed current seconds ahead. On

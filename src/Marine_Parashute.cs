@@ -101,9 +101,9 @@ public class Marine_Parashute : MonoBehaviour {
             // Time.time above 6.2.
             nextFire = Time.time + currentFire;
 
-            Vector3 fwd = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            Vector3 shotOrigin = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
 
-            if (Physics.Raycast(fwd, gameObject.transform.forward, out hit, Mathf.Infinity))
+            if (Physics.Raycast(shotOrigin, gameObject.transform.forward, out hit, Mathf.Infinity))
             {
                 if (hit.transform.tag == "Player")
                 {
@@ -112,7 +112,7 @@ public class Marine_Parashute : MonoBehaviour {
                 }
             }
 
-            Debug.DrawLine(fwd, hit.point, Color.red);
+            Debug.DrawLine(shotOrigin, hit.point, Color.red);
         }
     }
 }

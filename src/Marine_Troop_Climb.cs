@@ -154,14 +154,14 @@ public class Marine_Troop_Climb : MonoBehaviour {
 		if(IsFiring == false){
 		if(Time.time > nextFire){
 				nextFire = Time.time + currentFire;
-				Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,gameObject.transform.position.y , gameObject.transform.position.z);
-				if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
+				Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,gameObject.transform.position.y , gameObject.transform.position.z);
+				if(Physics.Raycast(shotOrigin , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
 						Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 						FPSInputController.health -= 1.0f;
 					}
 				}
-				Debug.DrawLine(hitPoints , hit.point ,Color.red);
+				Debug.DrawLine(shotOrigin , hit.point ,Color.red);
 			}
 		}
 	}

@@ -291,13 +291,13 @@ public class Marine_Troop_gunStrairs : MonoBehaviour {
 				nextFire = Time.time + currentFire;
 				// The ray leaves from the soldier's pivot along its facing, and health drops only
 				// when it strikes the player; this soldier spawns no blood effect.
-				Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,transform.position.y, gameObject.transform.position.z);
-				if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
+				Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,transform.position.y, gameObject.transform.position.z);
+				if(Physics.Raycast(shotOrigin , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
 						FPSInputController.health -= 1.0f;
 					}
 				}
-				Debug.DrawLine(hitPoints , hit.point ,Color.red);
+				Debug.DrawLine(shotOrigin , hit.point ,Color.red);
 			}
 		}
 	}

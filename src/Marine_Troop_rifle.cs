@@ -44,14 +44,14 @@ public class Marine_Troop_rifle : MonoBehaviour {
 			// A shot at time 20.0 sets nextFire to 20.9, so the next one comes on the first frame
 			// after that, about 4.4 health points per second while every shot hits.
 			nextFire = Time.time + currentFire;
-			Vector3 hitPoints = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
-			if(Physics.Raycast(hitPoints , gameObject.transform.forward , out hit , Mathf.Infinity)){
+			Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
+			if(Physics.Raycast(shotOrigin , gameObject.transform.forward , out hit , Mathf.Infinity)){
 				if(hit.transform.tag == "Player"){
 					Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);
 					FPSInputController.health -= 4.0f;
 				}
 			}
-			Debug.DrawLine(hitPoints , hit.point ,Color.red);
+			Debug.DrawLine(shotOrigin , hit.point ,Color.red);
 		}
 	}
 }

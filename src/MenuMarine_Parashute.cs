@@ -97,11 +97,11 @@ public class MenuMarine_Parashute : MonoBehaviour {
         {
             nextFire = Time.time + currentFire;
             
-            Vector3 fwd = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            Vector3 shotOrigin = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
             
             // The ray starts at the marine's own position and runs along its forward axis with no
             // length limit.
-            if (Physics.Raycast(fwd, gameObject.transform.forward, out hit, Mathf.Infinity))
+            if (Physics.Raycast(shotOrigin, gameObject.transform.forward, out hit, Mathf.Infinity))
             {
                 if (hit.transform.tag == "Player")
                 {
@@ -109,7 +109,7 @@ public class MenuMarine_Parashute : MonoBehaviour {
                 }
             }
             
-            Debug.DrawLine(fwd, hit.point, Color.red);
+            Debug.DrawLine(shotOrigin, hit.point, Color.red);
         }
     }
 }
