@@ -101,7 +101,7 @@ public class Marine_Parashute : MonoBehaviour {
             // Time.time above 6.2.
             nextFire = Time.time + currentFire;
 
-            Vector3 shotOrigin = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            Vector3 shotOrigin = gameObject.transform.position;
 
             if (Physics.Raycast(shotOrigin, gameObject.transform.forward, out hit, Mathf.Infinity))
             {

@@ -291,7 +291,7 @@ public class Marine_Troop_gunStrairs : MonoBehaviour {
 				nextFire = Time.time + currentFire;
 				// The ray leaves from the soldier's pivot along its facing, and health drops only
 				// when it strikes the player; this soldier spawns no blood effect.
-				Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,transform.position.y, gameObject.transform.position.z);
+				Vector3 shotOrigin = gameObject.transform.position;
 				if(Physics.Raycast(shotOrigin , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
 						FPSInputController.health -= 1.0f;

@@ -95,7 +95,7 @@ public class Marine_Troop_gunWalk : MonoBehaviour {
 		if(IsFiring == false){
 		if(Time.time > nextFire){
 				nextFire = Time.time + currentFire;
-				Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,gameObject.transform.position.y , gameObject.transform.position.z);
+				Vector3 shotOrigin = gameObject.transform.position;
 				if(Physics.Raycast(shotOrigin , gameObject.transform.forward , out hit , Mathf.Infinity)){
 					if(hit.transform.tag == "Player"){
 						Instantiate(blood , new Vector3(0.5f ,0.5f , 0) , Quaternion.identity);

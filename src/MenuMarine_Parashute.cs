@@ -97,7 +97,7 @@ public class MenuMarine_Parashute : MonoBehaviour {
         {
             nextFire = Time.time + currentFire;
             
-            Vector3 shotOrigin = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            Vector3 shotOrigin = gameObject.transform.position;
             
             // The ray starts at the marine's own position and runs along its forward axis with no
             // length limit.
