@@ -4,7 +4,7 @@ using Xunit;
 public class AdsTests : World
 {
 	[Fact]
-	public void Job31_BannerOncePerRun()
+	public void BannerOncePerRun()
 	{
 		Load("mainmenu");
 		Load("mainmenu");
@@ -12,7 +12,7 @@ public class AdsTests : World
 	}
 
 	[Fact]
-	public void Job32_InAppPurchase()
+	public void InAppPurchase()
 	{
 		Load("mainmenu");
 		Host.Run("buy android.test.purchased");

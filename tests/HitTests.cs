@@ -4,7 +4,7 @@ using Xunit;
 public class HitTests : World
 {
 	[Fact]
-	public void Job22_BodyHit()
+	public void BodyHit()
 	{
 		var gunner = Spawn("Marine_Troop_gun", 10, 10);
 		Host.Run("fire Marine_Troop_gun(Clone)");
@@ -37,7 +37,7 @@ public class HitTests : World
 	}
 
 	[Fact]
-	public void Job23_HeadHit()
+	public void HeadHit()
 	{
 		Spawn("Marine_Troop_rifle", 10, 10);
 		Host.Run("fire Head");
@@ -46,7 +46,7 @@ public class HitTests : World
 	}
 
 	[Fact]
-	public void Job24_OtherHit()
+	public void OtherHit()
 	{
 		EmptyLevel();
 		Host.Run("fire Wall");

@@ -16,7 +16,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void Job08_EnemySetUp()
+	public void EnemySetUp()
 	{
 		var soldiers = Play(1, 1);
 		Assert.Equal(new[] { "Marine_ParaM1_1(Clone)", "Marine_Troop_gun(Clone)", "Marine_Troo_RunM1_1(Clone)", "Marine_Troop_Climb(Clone)" },
@@ -50,7 +50,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void Job09_SkyAndFog()
+	public void SkyAndFog()
 	{
 		Play(6, 1);
 		Assert.Equal("defaultSkybox", RenderSettings.skybox.name);
@@ -61,7 +61,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void Job10_MissionSounds()
+	public void MissionSounds()
 	{
 		Play(2, 1);
 		Assert.Equal(1, Logged("play ambience on MissionSounds"));
@@ -81,7 +81,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void Job11_PauseMenu()
+	public void PauseMenu()
 	{
 		Play(1, 1);
 		Host.Run("pause");
@@ -115,14 +115,14 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void Job12_MobileInput()
+	public void MobileInput()
 	{
 		Play(1, 1);
 		Assert.True(Input.multiTouchEnabled);
 	}
 
 	[Fact]
-	public void Job13_FirstShotAlertsTheEnemies()
+	public void FirstShotAlertsTheEnemies()
 	{
 		Play(1, 1);
 		Assert.False(FPSInputController.enemiesStartAttack);

@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : World
 {
 	[Fact]
-	public void Job01_MainMenuButtons()
+	public void MainMenuButtons()
 	{
 		Load("mainmenu");
 		Assert.Equal(1, Logged("play heliCoper on Main_Menu"));
@@ -22,7 +22,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void Job02_OptionsWindow()
+	public void OptionsWindow()
 	{
 		Load("mainmenu");
 		Tap("btnOption");
@@ -42,7 +42,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void Job03_ExitDialog()
+	public void ExitDialog()
 	{
 		Load("mainmenu");
 		Tap("exitStyle");
@@ -56,7 +56,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void Job04_SetPreferencesUnlocksEveryLevel()
+	public void SetPreferencesUnlocksEveryLevel()
 	{
 		Load("mainmenu");
 		Host.Run("send Main_Menu SetPreferences 1");
@@ -66,7 +66,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void Job05_MenuSoundSurvivesLoadsOnce()
+	public void MenuSoundSurvivesLoadsOnce()
 	{
 		Load("mainmenu");
 		var sound = Named("Sound");
@@ -88,7 +88,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void Job06_MissionMap()
+	public void MissionMap()
 	{
 		Load("mainmenu");
 		Tap("playStyle");
@@ -126,7 +126,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void Job07_LevelMap()
+	public void LevelMap()
 	{
 		Load("mainmenu");
 		Tap("playStyle");

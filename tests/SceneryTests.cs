@@ -6,7 +6,7 @@ using Xunit;
 public class SceneryTests : World
 {
 	[Fact]
-	public void Job25_BoatPatrol()
+	public void BoatPatrol()
 	{
 		EmptyLevel();
 		var boat = Named("BoatPatrol");
@@ -22,7 +22,7 @@ public class SceneryTests : World
 	}
 
 	[Fact]
-	public void Job26_FloatingBoat()
+	public void FloatingBoat()
 	{
 		EmptyLevel();
 		var boat = Named("FloatingBoat");
@@ -34,7 +34,7 @@ public class SceneryTests : World
 	}
 
 	[Fact]
-	public void Job27_ApproachingBoat()
+	public void ApproachingBoat()
 	{
 		EmptyLevel();
 		var boat = Named("ApproachingBoat");
@@ -48,7 +48,7 @@ public class SceneryTests : World
 	}
 
 	[Fact]
-	public void Job28_Helicopter()
+	public void Helicopter()
 	{
 		EmptyLevel();
 		Frames(100);
@@ -58,7 +58,7 @@ public class SceneryTests : World
 	}
 
 	[Fact]
-	public void Job29_MenuCameraKeepsTurning()
+	public void MenuCameraKeepsTurning()
 	{
 		Load("mainmenu");
 		var camera = Named("MainCamera").transform;
@@ -68,7 +68,7 @@ public class SceneryTests : World
 	}
 
 	[Fact]
-	public void Job30_TimedSpawningAndRemoval()
+	public void TimedSpawningAndRemoval()
 	{
 		EmptyLevel();
 		Frames(95);

@@ -19,7 +19,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job14_Runner()
+	public void Runner()
 	{
 		var runner = Spawn("Marine_Troo_RunM1_1", 40, -10);
 		Frames(50);
@@ -35,7 +35,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job15_Paratrooper()
+	public void Paratrooper()
 	{
 		var para = Spawn("Marine_ParaM1_1", -40, 20);
 		para.transform.position = new Vector3(-40, 45, 20);
@@ -55,7 +55,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job16_MenuParatrooper()
+	public void MenuParatrooper()
 	{
 		Load("mainmenu");
 		var marine = Named("MenuMarine");
@@ -69,7 +69,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job17_Climber()
+	public void Climber()
 	{
 		var climber = Spawn("Marine_Troop_Climb", 10, 10);
 		Assert.Contains(new[] { "Climb_Start_1", "Climb_Start_2", "Climb_Start_3" }, s => Distance(At(s), climber.transform.position) < 0.2f);
@@ -84,7 +84,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job18_StandingGunner()
+	public void StandingGunner()
 	{
 		var gunner = Spawn("Marine_Troop_gun", 10, 10);
 		Named("Player").transform.position = new Vector3(0, 5, 0);
@@ -102,7 +102,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job19_StairsSoldier()
+	public void StairsSoldier()
 	{
 		Load("Game");
 		var soldier = Named("Marine_Troop_gunStrairs");
@@ -117,7 +117,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job20_Patroller()
+	public void Patroller()
 	{
 		FPSInputController.enemiesStartAttack = true;
 		var walker = Spawn("Marine_gunWalk_M2", -10, -15);
@@ -140,7 +140,7 @@ public class SoldierTests : World
 	}
 
 	[Fact]
-	public void Job21_Rifleman()
+	public void Rifleman()
 	{
 		Spawn("Marine_Troop_rifle", 10, 10);
 		Frames(100);
