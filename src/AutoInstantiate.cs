@@ -4,17 +4,17 @@ using UnityEngine;
 public class AutoInstantiate : MonoBehaviour {
 
 	public float time;
-	float times;
+	float period;
 	public GameObject Water;
 	public void Start () {
-		times = time;
+		period = time;
 	}
 	public void Update () {
 		time -= Time.deltaTime;
 		
 		if (time < 0)
 		{
-			time += times;
+			time += period;
 			Instantiate(Water,this.gameObject.transform.position,Quaternion.identity);
 			if(PlayerPrefs.GetInt("Music")==0)
 				audio.Play();

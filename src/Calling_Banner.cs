@@ -7,14 +7,14 @@ using UnityEngine;
 public class Calling_Banner : MonoBehaviour {
 
     private GoogleMobileAdsImplementation ads;
-    private static bool available = false;
+    private static bool requested = false;
 
     // Use this for initialization
     void Start ()
     {
-        if (!available)
+        if (!requested)
         {
-            available = true;
+            requested = true;
             // Needs an object tagged "ads" with GoogleMobileAdsImplementation at first Start.
             ads = GameObject.FindGameObjectWithTag("ads").GetComponent<GoogleMobileAdsImplementation>();
             ads.SendMessage("show_admob_banner");

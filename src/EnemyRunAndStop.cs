@@ -16,17 +16,17 @@ public class EnemyRunAndStop : MonoBehaviour {
 	private float current = 10.0f;
 	private float nextFire = 0.5f;
 	private float currentFire = 1.5f;
-	private float rotation = 8.0f;
+	private float rotationSpeed = 8.0f;
 	
 	private bool isDestroy;
 	
-	private int indexes;
+	private int targetIndex;
 	private GameObject hitTarget;
 	
 	void Start () {
 		isDestroy = false;
-		// Integer Range excludes 2, so indexes is 0 or 1 and target needs at least two entries.
-		indexes = Random.Range(0 , 2);
+		// Integer Range excludes 2, so targetIndex is 0 or 1 and target needs at least two entries.
+		targetIndex = Random.Range(0 , 2);
 		agent = GetComponent<NavMeshAgent>();		
 		hitTarget =GameObject.FindGameObjectWithTag ("Player");
 	}
@@ -35,7 +35,7 @@ public class EnemyRunAndStop : MonoBehaviour {
 	void Update () {	
 		if(!FPSInputController.enemiesStartAttack){
 		Vector3 direction = hitTarget.transform.position - transform.position;
-		transform.rotation = Quaternion.Slerp(transform.rotation , Quaternion.LookRotation(direction) , rotation * Time.deltaTime);
+		transform.rotation = Quaternion.Slerp(transform.rotation , Quaternion.LookRotation(direction) , rotationSpeed * Time.deltaTime);
 		}
 		else{
 		EnemiesBehaviour();
@@ -44,10 +44,10 @@ public class EnemyRunAndStop : MonoBehaviour {
 	
 	void EnemiesBehaviour(){
 		if(!isDestroy){
-		agent.SetDestination(target[indexes].transform.position);
+		agent.SetDestination(target[targetIndex].transform.position);
 		if(agent.velocity.magnitude < 0.2f && IsFiring == false){
 				Vector3 direction = hitTarget.transform.position - transform.position;
-			transform.rotation = Quaternion.Slerp(transform.rotation , Quaternion.LookRotation(direction) , rotation * Time.deltaTime);
+			transform.rotation = Quaternion.Slerp(transform.rotation , Quaternion.LookRotation(direction) , rotationSpeed * Time.deltaTime);
 			if(Time.time > nextFire){
 				nextFire = Time.time + currentFire;
 				Vector3 shotOrigin = new Vector3(gameObject.transform.position.x ,1.8f , gameObject.transform.position.z);
@@ -65,7 +65,7 @@ public class EnemyRunAndStop : MonoBehaviour {
 				// clears it.
 				if(Time.time > next){
 					IsFiring = true;	
-					indexes = Random.Range(0,2);
+					targetIndex = Random.Range(0,2);
 					next = Time.time + current;
 					animation.Play("MG_run");
 				}

@@ -19,7 +19,7 @@ public class Marine_Troop_Climb : MonoBehaviour {
 	public Transform startTarget2;
 	public Transform startTarget3 ;
 	
-	private float initialPoints ;
+	private float startPoint ;
 	
 	private GameObject playerTarget ;
 	private RaycastHit hit;
@@ -37,16 +37,16 @@ public class Marine_Troop_Climb : MonoBehaviour {
 		number = 0;
 		// The int overload of Range gives 0, 1 or 2, and all three start transforms must be
 		// assigned because any one may be chosen.
-		initialPoints = UnityEngine.Random.Range(0 , 3);
-		if(initialPoints == 0){
+		startPoint = UnityEngine.Random.Range(0 , 3);
+		if(startPoint == 0){
 			transform.position = startTarget1.transform.position;
 		}
 		
-		else if(initialPoints == 1){
+		else if(startPoint == 1){
 				transform.position = startTarget2.transform.position;
 			}
 		
-		else if(initialPoints == 2){
+		else if(startPoint == 2){
 			
 			transform.position = startTarget3.transform.position;
 			
