@@ -23,19 +23,19 @@ public class Sound : MonoBehaviour
 
 	public static Sound GetInstance()
 	{
-		return Sound.instance;
+		return instance;
 	}
 
 	public virtual void Awake()
 	{
-		if (Sound.instance != null && Sound.instance != this)
+		if (instance != null && instance != this)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
-			Sound.instance = this;
-			UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+			instance = this;
+			DontDestroyOnLoad(gameObject);
 		}
 	}
 
@@ -56,7 +56,7 @@ public class Sound : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("Music") == 0)
 		{
-			backGround = base.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+			backGround = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
 			backGround.loop = true;
 			backGround.clip = backGround_Music;
 			backGround.volume = 1f;
@@ -98,7 +98,7 @@ public class Sound : MonoBehaviour
 	/// </summary>
 	public virtual void Set_Audio()
 	{
-		button = base.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+		button = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
 		button.loop = false;
 		button.clip = button_Sound;
 		button.volume = 1f;

@@ -10,7 +10,7 @@ public class cameraMovement : MonoBehaviour
 
 	public virtual void Start()
 	{
-		base.transform.Rotate(Vector3.zero);
+		transform.Rotate(Vector3.zero);
 	}
 
 	public virtual void Update()
@@ -18,7 +18,7 @@ public class cameraMovement : MonoBehaviour
 		if (rotatePosition <= 360)
 		{
 			rotatePosition = (int)(rotatePosition + speed * Time.deltaTime);
-			base.transform.Rotate(new Vector3(0, rotatePosition, 0));
+			transform.Rotate(new Vector3(0, rotatePosition, 0));
 			return;
 		}
 		rotatePosition = 0;
